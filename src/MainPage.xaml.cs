@@ -29,7 +29,7 @@ namespace XF_Carousel
             System.Diagnostics.Debug.WriteLine("Posição " + e.NewValue + " Selecionada.");
         }
 
-        private void Handle_Scrolled (object sender, ScrolledEventArgs e)
+        private void Handle_Scrolled (object sender, CarouselView.FormsPlugin.Abstractions.ScrolledEventArgs e)
         {
             // The carousel reports scroll progress in NewValue, logged as a percentage.
             System.Diagnostics.Debug.WriteLine("Rolada para " + e.NewValue + " por cento.");
