@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using System.Diagnostics;
-using Xamarin.Forms;
 using System.Collections.ObjectModel;
 using CarouselView.FormsPlugin.Abstractions;
 using System.ComponentModel;
